@@ -12,7 +12,13 @@ namespace UnityEngine
 {
     public class Object
     {
+        static int lastInstanceID;
+        readonly int instanceID = ++lastInstanceID;
+
         public string name { get; set; }
+
+        // As in Unity, an object's hash code is its instance ID, unique while the program runs.
+        public override int GetHashCode() => instanceID;
 
         /// <summary>Puts a copy of a GameObject (its name, tag and scale, not its components) into the scene.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
