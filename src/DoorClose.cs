@@ -42,6 +42,8 @@ public class DoorClose : MonoBehaviour
     private GameObject[] L_RightDoors;
     private GameObject[] L_LeftDoors_F;
     private GameObject[] L_RightDoors_F;  
+    private int r_closing; // leaves of the right track's close still moving
+    private int l_closing;
     AudioSource[] audioSources;
     AudioSource sound01, sound02, sound03;
     void Start()
@@ -80,6 +82,7 @@ public class DoorClose : MonoBehaviour
             // The status is set to Closing before the tweens start, so button states update at
             // once and a second press cannot start another close.
             r_common.R_DoorStatusSet("Closing");
+            r_closing = R_LeftDoors.Length + R_RightDoors.Length + R_LeftDoors_F.Length + R_RightDoors_F.Length;
             // Left and right door leaves take opposite signs, so they move toward each other. For
             // the left track the signs are reversed at line 71.
             r_door_method(R_LeftDoors, 1f * z_val, speed, easeType, delay);
@@ -88,19 +91,20 @@ public class DoorClose : MonoBehaviour
             r_door_method_F(R_RightDoors_F, -1f * z_val_f, speed_f, easeType_f, delay_f);
             sound01.PlayOneShot(sound01.clip); //ボタン音
             sound02.PlayOneShot(sound02.clip); //ドア閉開音
-            sound02.PlayOneShot(sound03.clip); //揺れ音    
+            sound03.PlayOneShot(sound03.clip); //揺れ音    
         }
         // The left track is checked on its own, so both tracks can close in the same call if both
         // qualify.
         if(l_common.L_DoorStatus()=="Open"&&l_common.L_GameStatus()=="Stopping"&&l_common.L_TrainSide()=="Left"){
             l_common.L_DoorStatusSet("Closing");
+            l_closing = L_LeftDoors.Length + L_RightDoors.Length + L_LeftDoors_F.Length + L_RightDoors_F.Length;
             l_door_method(L_LeftDoors, -1f * z_val, speed, easeType, delay);
             l_door_method(L_RightDoors, 1f * z_val, speed, easeType, delay);
             l_door_method_F(L_LeftDoors_F, -1f * z_val_f, speed_f, easeType_f, delay_f);
             l_door_method_F(L_RightDoors_F, 1f * z_val_f, speed_f, easeType_f, delay_f);
             sound01.PlayOneShot(sound01.clip); //ボタン音
             sound02.PlayOneShot(sound02.clip); //ドア閉開音
-            sound02.PlayOneShot(sound03.clip); //揺れ音    
+            sound03.PlayOneShot(sound03.clip); //揺れ音    
            
         }
             
@@ -190,11 +194,12 @@ public class DoorClose : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call marks the right track as Close and refreshes its buttons, so the state becomes
-    /// Close after the first door finishes, not the last.
+    /// Each call counts one door home. The call for the last door of the close marks the right
+    /// track as Close and refreshes its buttons.
     /// </summary>
     public void r_complete()
     {
+        if(--r_closing > 0) return;
         r_common.R_DoorStatusSet("Close");
         Debug.Log("R_Door Closed");
     }
@@ -204,6 +209,7 @@ public class DoorClose : MonoBehaviour
     /// </summary>
     public void l_complete()
     {
+        if(--l_closing > 0) return;
         l_common.L_DoorStatusSet("Close");
         Debug.Log("L_Door Closed");
     }

@@ -85,7 +85,7 @@ public class DoorOpen : MonoBehaviour
                 r_door_method_F(R_RightDoors_F, -1f * z_val_f, speed_f, easeType_f, delay_f);
                 sound01.PlayOneShot(sound01.clip); //ボタン音
                 sound02.PlayOneShot(sound02.clip); //ドア閉開音
-                sound02.PlayOneShot(sound03.clip); //揺れ音    
+                sound03.PlayOneShot(sound03.clip); //揺れ音    
                   
             }
 
@@ -103,7 +103,7 @@ public class DoorOpen : MonoBehaviour
                 l_door_method_F(L_RightDoors_F, 1f * z_val_f, speed_f, easeType_f, delay_f);
                 sound01.PlayOneShot(sound01.clip); //ボタン音
                 sound02.PlayOneShot(sound02.clip); //ドア閉開音
-                sound02.PlayOneShot(sound03.clip); //揺れ音       
+                sound03.PlayOneShot(sound03.clip); //揺れ音       
             }
 
         }

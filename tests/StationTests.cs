@@ -132,18 +132,20 @@ public class StationTests
     }
 
     [Fact]
-    public void DoorClose_ClosesWhenTheFirstLeafArrives()
+    public void DoorClose_ClosesWhenTheLastLeafArrives()
     {
         OpenDoors();
         scene.Click("Button_DoorClose");
         Assert.Equal("Closing", scene.Inner.R_DoorStatus());
         Assert.Equal("00011", Buttons());
         scene.Wait(3.8f);
-        Assert.Equal("Close", scene.Inner.R_DoorStatus());
-        Assert.Equal("10011", Buttons());
+        AssertLeaves("R_RightDoor_F", 0f);
+        Assert.Equal("Closing", scene.Inner.R_DoorStatus());
+        Assert.Equal("00011", Buttons());
         scene.Wait(1.5f);
         AssertLeaves("R_LeftDoor", 0f);
-        AssertLeaves("R_RightDoor_F", 0f);
+        Assert.Equal("Close", scene.Inner.R_DoorStatus());
+        Assert.Equal("10011", Buttons());
     }
 
     [Fact]
