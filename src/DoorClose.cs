@@ -117,10 +117,10 @@ public class DoorClose : MonoBehaviour
         {
             // The base z is keyed by the door's hash code, so each door must be registered by
             // Door_posi before its first move, or the dictionary lookup throws.
-            float z_value = (float)r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            float z_value = r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
             // The target is an absolute z built from the recorded base plus an offset, so repeated
             // presses never build up drift.
-            r_itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            r_itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
@@ -131,8 +131,8 @@ public class DoorClose : MonoBehaviour
 
         foreach (var obj in Obj)
         {
-            float z_value = (float)r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            r_itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            r_itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
@@ -143,8 +143,8 @@ public class DoorClose : MonoBehaviour
 
         foreach (var obj in Obj)
         {
-            float z_value = (float)l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            l_itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            l_itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
@@ -155,8 +155,8 @@ public class DoorClose : MonoBehaviour
 
         foreach (var obj in Obj)
         {
-            float z_value = (float)l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            l_itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            l_itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 

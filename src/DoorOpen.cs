@@ -117,8 +117,8 @@ public class DoorOpen : MonoBehaviour
         {
             // The target is an absolute z, base plus offset, so pressing open again while already
             // open does not push the doors further out.
-            float z_value = (float)r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
@@ -129,8 +129,8 @@ public class DoorOpen : MonoBehaviour
 
         foreach (var obj in Obj)
         {
-            float z_value = (float)r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = r_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
@@ -141,8 +141,8 @@ public class DoorOpen : MonoBehaviour
 
         foreach (var obj in Obj)
         {
-            float z_value = (float)l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
@@ -153,8 +153,8 @@ public class DoorOpen : MonoBehaviour
 
         foreach (var obj in Obj)
         {
-            float z_value = (float)l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
-            itween_mod(obj.gameObject, z_value, tmp_speed, tmp_easeType, tmp_delay);
+            float z_value = l_common.GetDoorPosi()[obj.GetHashCode()] + tmp_z_val;
+            itween_mod(obj, z_value, tmp_speed, tmp_easeType, tmp_delay);
 
         }
 
