@@ -41,8 +41,6 @@ public class Train_Passing : MonoBehaviour
 	public void Passing()
 	{	
 		if (r_common.R_GameStatus () == "Waiting" && r_common.R_TrainSide () == "Right") {
-			float sink_zposi = r_common.Get_InnerLine_zPosi();
-
 			// A passing train goes straight from Waiting to Passing and back, never through
 			// Stopping, so Departure cannot act on it.
 			r_common.R_GameStatusSet("Passing");
@@ -62,8 +60,6 @@ public class Train_Passing : MonoBehaviour
 
 		//外線
 		if (l_common.L_GameStatus () == "Waiting" && l_common.L_TrainSide () == "Left") {
-			float sink_zposi = l_common.Get_OuterLine_zPosi();
-
 			l_common.L_GameStatusSet("Passing");
 			// The outer train passes toward z 95 and is reset to z -150 on completion.
 			iTween.MoveTo(this.OuterTrain,
