@@ -46,7 +46,7 @@ public class Train_Arrival : MonoBehaviour
 		if (r_common.R_GameStatus () == "Waiting" && r_common.R_TrainSide () == "Right"){
 
 			//Z値を取得（駅のStopPositonまで走らせる）
-			float sink_zposi = r_common.Get_InnerLine_zPosi();
+			float stop_zposi = r_common.Get_InnerLine_zPosi();
 			// The status is set before the tween starts. A repeat press during the 17 s approach
 			// then fails the "Waiting" check and cannot restart the move.
 			r_common.R_GameStatusSet("Arriving");
@@ -54,7 +54,7 @@ public class Train_Arrival : MonoBehaviour
 			// match the method below.
 			iTween.MoveTo(this.InnerTrain,
 				iTween.Hash(
-					"z",sink_zposi,
+					"z",stop_zposi,
 					"time",17.0f,
 					"oncomplete","r_complete",
 					"oncompletetarget",this.gameObject,
@@ -67,11 +67,11 @@ public class Train_Arrival : MonoBehaviour
 		if (l_common.L_GameStatus () == "Waiting" && l_common.L_TrainSide () == "Left") {
 
 			//Z値を取得（駅のStopPositonまで走らせる）
-			float sink_zposi = l_common.Get_OuterLine_zPosi();
+			float stop_zposi = l_common.Get_OuterLine_zPosi();
 			l_common.L_GameStatusSet("Arriving");
 			iTween.MoveTo(this.OuterTrain,
 				iTween.Hash(
-				"z",sink_zposi,
+				"z",stop_zposi,
 				"time",17.0f,
 				"oncomplete","l_complete",
 				"oncompletetarget",this.gameObject,
