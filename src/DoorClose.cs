@@ -84,7 +84,7 @@ public class DoorClose : MonoBehaviour
             r_common.R_DoorStatusSet("Closing");
             r_closing = R_LeftDoors.Length + R_RightDoors.Length + R_LeftDoors_F.Length + R_RightDoors_F.Length;
             // Left and right door leaves take opposite signs, so they move toward each other. For
-            // the left track the signs are reversed at line 71.
+            // the left track the signs are reversed below.
             r_door_method(R_LeftDoors, 1f * z_val, speed, easeType, delay);
             r_door_method(R_RightDoors, -1f * z_val, speed, easeType, delay);
             r_door_method_F(R_LeftDoors_F, 1f * z_val_f, speed_f, easeType_f, delay_f);
