@@ -17,7 +17,6 @@ public class InitCamera : MonoBehaviour
     Vector3 cur_posi;
     Vector3 cur_angle;
     Slider slider;
-    private static System.Action<bool> em;
 	void Start () {
 		mainCamera = GameObject.Find("Main Camera").GetComponent<Camera>();
 		// The labels are set once here and apply to every dialog this manager shows later.
